@@ -1,7 +1,8 @@
 using UnityEngine;
 
 /// <summary>
-/// Hides the object on Start; with Active set, the next Update shows it again.
+/// Hides the object on Start; with Active set, it is shown again at once, since Update never runs
+/// on a hidden object.
 /// </summary>
 public class SetActive : MonoBehaviour {
 
@@ -10,6 +11,8 @@ public class SetActive : MonoBehaviour {
 	void Start () {
 		
 		gameObject.SetActive(false);
+		if(Active)
+			gameObject.SetActive(true);
 		
 	}
 	
@@ -18,7 +21,6 @@ public class SetActive : MonoBehaviour {
 
 		if(Active)
 		{
-			// Runs only while the object is active, so after Start hides it this is never reached.
 			gameObject.SetActive(true);	
 		}
 	}

@@ -116,6 +116,8 @@ namespace Vuforia
                 GameObject childPrefab = (GameObject)Resources.Load(this.name.Substring(0, 1));
 
                 Child = (GameObject)Instantiate(childPrefab);
+                // The clone is named after its prefab, so the letter checks on Child.name hold.
+                Child.name = childPrefab.name;
                 Child.transform.parent = transform;
                 // Scale and position are copied as local values after parenting, so they sit
                 // relative to this target.
