@@ -12,7 +12,7 @@ public class OnTrigger : MonoBehaviour  {
     }
     void OnTriggerExit(Collider other)
     {
-        // Calls False on leaving, then True 0.1 s later.
+        // Calls False on leaving, then True once False's teardown is done.
         track_handle.False();
 
         // Started by name, so it must match the Delay method.
@@ -22,6 +22,8 @@ public class OnTrigger : MonoBehaviour  {
     IEnumerator Delay()
     {
         yield return new WaitForSeconds(0.1f);
+        // False hides the character at the end of that frame, so True waits one frame more.
+        yield return null;
         track_handle.True();
 
     }
