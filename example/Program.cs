@@ -39,7 +39,7 @@ public static class Example
 					for (int i = (int)Math.Round(float.Parse(words[1], CultureInfo.InvariantCulture) / FrameLength); i > 0; i--) Player.Frame(FrameLength);
 					break;
 				case "tap":
-					Player.Touch(words.Length == 3 && float.TryParse(words[1], out float x) ? new Vector3(x, float.Parse(words[2]), 0) : OnScreen(line.Substring(4).Trim()));
+					Player.Touch(words.Length == 3 && float.TryParse(words[1], NumberStyles.Float, CultureInfo.InvariantCulture, out float x) ? new Vector3(x, float.Parse(words[2], CultureInfo.InvariantCulture), 0) : OnScreen(line.Substring(4).Trim()));
 					Player.Frame(FrameLength);
 					Player.Lift();
 					Player.Frame(FrameLength);

@@ -78,14 +78,13 @@ namespace UnityEngine
 	}
 
 	/// <summary>
-	/// Looks along +z from its position: orthographicSize is half the view height, fieldOfView the
-	/// vertical angle of a perspective view.
+	/// Looks along +z from its position: orthographicSize is half the view height; a perspective
+	/// view sees 60 degrees from top to bottom.
 	/// </summary>
 	public class Camera : Component
 	{
 		public bool orthographic;
 		public float orthographicSize = 5;
-		public float fieldOfView = 60;
 
 		internal static event Action Disabled;
 
@@ -94,7 +93,7 @@ namespace UnityEngine
 		/// <summary>
 		/// Half the view height in world units at the given depth.
 		/// </summary>
-		float Half(float depth) { return orthographic ? orthographicSize : depth * (float)Math.Tan(fieldOfView * Math.PI / 360); }
+		float Half(float depth) { return orthographic ? orthographicSize : depth * (float)Math.Tan(Math.PI / 6); }
 
 		public Ray ScreenPointToRay(Vector3 position)
 		{
