@@ -119,7 +119,7 @@ namespace UnityEngine
 		}
 
 		/// <summary>
-		/// Nothing here holds data that an unused asset would free.
+		/// Releases nothing more: the placeholder assets hold no data that only this would free.
 		/// </summary>
 		public static void UnloadUnusedAssets() { }
 	}
