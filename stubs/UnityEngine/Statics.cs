@@ -68,7 +68,7 @@ namespace UnityEngine
 		}
 	}
 
-	public enum DeviceType { Unknown, Handheld, Console, Desktop }
+	public enum DeviceType { Desktop }
 
 	/// <summary>
 	/// Read from this machine.
