@@ -59,7 +59,7 @@ public class AudioManager : MonoBehaviour {
 		if (audiosrc2.isPlaying)
 			return;
 			int index = child.name[0] - 65;
-			audiosrc2.clip = AudioClipsAlphabets[index];
+			audiosrc2.clip = AudioClipsTargets[index];
 			audiosrc2.Play();
 		}
 
@@ -68,7 +68,7 @@ public class AudioManager : MonoBehaviour {
 		if (audiosrc2.isPlaying)
 			return;
 		int index = child.name [0] - 65;
-		audiosrc2.clip = AudioClipsTargets[index];
+		audiosrc2.clip = AudioClipsAlphabets[index];
 		audiosrc2.Play();
 	}
 

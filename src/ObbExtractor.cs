@@ -20,7 +20,7 @@ public class ObbExtractor : MonoBehaviour {
 
     IEnumerator ExtractObbDatasets()
     {
-        // Scene 1 loads only after both files of the dataset have been copied.
+        // Scene 1 loads only after both files of the dataset have been tried.
         string[] filesInOBB = new string[]{"ARLetterWriting_AZNew.dat","ARLetterWriting_AZNew.xml"};
         
         foreach (string filename in filesInOBB)
@@ -43,8 +43,12 @@ public class ObbExtractor : MonoBehaviour {
             WWW www = new WWW(uri);
             // Wait until the file is cached locally before saving.
             yield return www;
-            // This runs only once the download has finished and overwrites any earlier copy.
-            Save(www, outputFilePath);
+            // This runs only once the download has finished and overwrites any earlier copy. A file
+            // that could not be read is not saved.
+            if (string.IsNullOrEmpty(www.error))
+                Save(www, outputFilePath);
+            else
+                Debug.Log("Failure!! - " + uri + ": " + www.error);
             yield return new WaitForEndOfFrame();
         }
         yield return new WaitForEndOfFrame();

@@ -121,6 +121,8 @@ public class JobTests : Session
 	public void CardLostSilencesReleasesAndHides()
 	{
 		OpenCamera();
+		Run("show D", "lose D", "wait 0.5");
+		Assert.False(Shown("D"));
 		Run("show D", "wait 2", "lose D", "wait 0.3");
 		Assert.False(Shown("D"));
 		Assert.Null(Playing(AudioManager.Instance.audiosrc1));
@@ -145,8 +147,11 @@ public class JobTests : Session
 		OpenCamera();
 		Run("show D", "wait 2", "tap Dog");
 		Assert.Equal(270, Angle("Dog"));
-		Assert.Equal("D alphabet", Playing(AudioManager.Instance.audiosrc2));
+		Assert.Equal("D target", Playing(AudioManager.Instance.audiosrc2));
 		Assert.Equal("D video", Playing(AudioManager.Instance.audiosrc1));
+		Part<DefaultTrackableEventHandler>("D_Target").OnTrackableStateChanged(TrackableBehaviour.Status.TRACKED, TrackableBehaviour.Status.EXTENDED_TRACKED);
+		Run("wait 0.3");
+		Assert.Equal(270, Angle("Dog"));
 		Run("tap Deer");
 		Assert.Equal(45, Angle("Deer"));
 		Part<Deer_Rotate>("Deer").Initial();
@@ -167,7 +172,7 @@ public class JobTests : Session
 			Player.Touch(Camera.main.WorldToScreenPoint(Find(name).transform.position));
 			Player.Frame(1 / 30f);
 			Assert.True(Part<Animator>(name).GetBool(flag), name);
-			Assert.Equal(speaks ? card + " target" : null, Playing(AudioManager.Instance.audiosrc2));
+			Assert.Equal(speaks ? card + " alphabet" : null, Playing(AudioManager.Instance.audiosrc2));
 			Player.Lift();
 			Player.Frame(1 / 30f);
 			Assert.False(Part<Animator>(name).GetBool(flag), name);
@@ -190,6 +195,10 @@ public class JobTests : Session
 		Assert.True(Shown("NOO(Clone)"));
 		Run("show A", "wait 0.2");
 		Assert.False(Shown("NOO(Clone)"));
+		Run("show D", "wait 0.5", "lose D", "wait 10.5");
+		Assert.False(Shown("NOO(Clone)"));
+		Run("tap Back", "wait 0.5", "tap CameraButton", "wait 10.5");
+		Assert.True(Shown("NOO(Clone)"));
 	}
 
 	[Fact]

@@ -45,9 +45,9 @@ public class RuleTests : Session
 		OpenCamera();
 		Run("show D", "wait 2", "tap Dog");
 		AudioManager.Instance.PlayCharacterSound(Find("D"));
-		Assert.Equal("D alphabet", Playing(AudioManager.Instance.audiosrc2));
-		Run("wait 1");
-		AudioManager.Instance.PlayCharacterSound(Find("D"));
 		Assert.Equal("D target", Playing(AudioManager.Instance.audiosrc2));
+		Run("wait 2");
+		AudioManager.Instance.PlayCharacterSound(Find("D"));
+		Assert.Equal("D alphabet", Playing(AudioManager.Instance.audiosrc2));
 	}
 }

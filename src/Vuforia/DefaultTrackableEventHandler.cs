@@ -55,24 +55,24 @@ namespace Vuforia
 
         void Update()
         {
-            // IsActive decides iSGameRunning every frame, so a value set in
-            // OnTrackableStateChanged lasts only until the next Update.
+            // Only the handler whose character is shown sets iSGameRunning every frame; it is
+            // cleared when a target is lost or a menu hides it, so other handlers leave it alone.
             if (!IsActive)
             {
                 if (Child != null)
                 {
                     Child.SetActive(false);
                 }
-                GameManager.Instance.iSGameRunning = false;
             }
             else
             {
-                GameManager.Instance.iSGameRunning = true;
+                if (Child != null && Child.activeSelf)
+                    GameManager.Instance.iSGameRunning = true;
                 // Rotations are overwritten every frame while active, so a rotation set elsewhere
                 // does not persist.
-                transform.rotation = new Quaternion(0, 0, 0, 0);
+                transform.rotation = Quaternion.identity;
                 if (Child != null)
-                    Child.transform.rotation = new Quaternion(0, 0, 0, 0);
+                    Child.transform.rotation = Quaternion.identity;
             }
         }
 
@@ -97,6 +97,7 @@ namespace Vuforia
             }
 
             IsActive = false;
+            GameManager.Instance.iSGameRunning = false;
         }
 
 		public void True ()
@@ -183,6 +184,7 @@ namespace Vuforia
             yield return new WaitForEndOfFrame();
 			// IsActive stays true until the end of the frame after the unload.
 			IsActive = false;
+            GameManager.Instance.iSGameRunning = false;
 
             if (Child != null)
             {
@@ -208,10 +210,11 @@ namespace Vuforia
 			TrackableBehaviour.Status previousStatus,
 			TrackableBehaviour.Status newStatus)
 		{
-            // While the UI is open, any tracking change only silences and hides the character.
-            // IsActive is left as it was.
+            // While the UI is open, any tracking change only silences and hides the character, and
+            // clears iSGameRunning. IsActive is left as it was.
             if (GameManager.Instance.IsUIOn)
             {
+                GameManager.Instance.iSGameRunning = false;
                 if (AudioManager.Instance != null)
                 {
                     AudioManager.Instance.AudioStop();
@@ -225,12 +228,16 @@ namespace Vuforia
                 return;
             }
 
-            // Detected, tracked and extended-tracked all count as found. Each such change starts
-            // another ArOn.
+            // Detected, tracked and extended-tracked all count as found. Only a change from not
+            // found starts ArOn; a change between them keeps the target as it is shown.
             if (newStatus == TrackableBehaviour.Status.DETECTED ||
 				newStatus == TrackableBehaviour.Status.TRACKED ||
 				newStatus == TrackableBehaviour.Status.EXTENDED_TRACKED) 
 			{
+                if (previousStatus == TrackableBehaviour.Status.DETECTED ||
+                    previousStatus == TrackableBehaviour.Status.TRACKED ||
+                    previousStatus == TrackableBehaviour.Status.EXTENDED_TRACKED)
+                    return;
                 GameManager.Instance.iSGameRunning = true;
                 StartCoroutine("ArOn");
 				
@@ -238,6 +245,8 @@ namespace Vuforia
 			else 
 			{
                 GameManager.Instance.iSGameRunning = false;
+                // A target lost before ArOn has shown it is not shown afterwards.
+                StopCoroutine("ArOn");
                 // If the target was never found, there is nothing to tear down.
                 if (Child == null || ResetRoatate == null)
                     return;

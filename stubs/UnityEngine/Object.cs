@@ -143,8 +143,9 @@ namespace UnityEngine
 
 		public static void print(object message) { Debug.Log(message); }
 
-		public void StartCoroutine(string methodName) { StartCoroutine((IEnumerator)Player.Send(this, methodName)); }
+		public void StartCoroutine(string methodName) { Player.StartCoroutine(this, (IEnumerator)Player.Send(this, methodName), methodName); }
 		public void StartCoroutine(IEnumerator routine) { Player.StartCoroutine(this, routine); }
+		public void StopCoroutine(string methodName) { Player.StopCoroutines(this, methodName); }
 		public void StopAllCoroutines() { Player.StopCoroutines(this); }
 		public void InvokeRepeating(string methodName, float time, float repeatRate) { Player.InvokeRepeating(this, methodName, time, repeatRate); }
 		public void CancelInvoke() { Player.CancelInvoke(this); }

@@ -15,6 +15,7 @@ namespace UnityEngine
 		{
 			public MonoBehaviour Owner;
 			public IEnumerator Body;
+			public string Name;
 			public int Frame;
 			public bool Stopped;
 		}
@@ -245,14 +246,14 @@ namespace UnityEngine
 		/// <summary>
 		/// The body runs at once up to its first yield.
 		/// </summary>
-		internal static void StartCoroutine(MonoBehaviour owner, IEnumerator body)
+		internal static void StartCoroutine(MonoBehaviour owner, IEnumerator body, string name = null)
 		{
 			if (!owner.gameObject.activeInHierarchy)
 			{
 				Debug.Log("Coroutine couldn't be started because the game object '" + owner.name + "' is inactive!");
 				return;
 			}
-			var r = new Routine { Owner = owner, Body = body };
+			var r = new Routine { Owner = owner, Body = body, Name = name };
 			routines.Add(r);
 			Step(r);
 		}
@@ -290,9 +291,9 @@ namespace UnityEngine
 			}
 		}
 
-		internal static void StopCoroutines(MonoBehaviour owner)
+		internal static void StopCoroutines(MonoBehaviour owner, string name = null)
 		{
-			foreach (Routine r in routines.Where(r => r.Owner == owner).ToArray())
+			foreach (Routine r in routines.Where(r => r.Owner == owner && (name == null || r.Name == name)).ToArray())
 			{
 				r.Stopped = true;
 				routines.Remove(r);

@@ -28,12 +28,12 @@ namespace UnityEngine
 			}
 		}
 
-		public Quaternion localRotation { get { return local; } set { local = Quaternion.Valid(value); } }
+		public Quaternion localRotation { get { return local; } set { local = value; } }
 
 		public Quaternion rotation
 		{
 			get { return parentTransform == null ? local : parentTransform.rotation * local; }
-			set { localRotation = parentTransform == null ? value : Quaternion.Inverse(parentTransform.rotation) * Quaternion.Valid(value); }
+			set { localRotation = parentTransform == null ? value : Quaternion.Inverse(parentTransform.rotation) * value; }
 		}
 
 		public Vector3 position { get { return parentTransform == null ? localPosition : parentTransform.position + parentTransform.rotation * localPosition; } }
@@ -93,10 +93,6 @@ namespace UnityEngine
 			return new Quaternion((float)(ax * s), (float)(ay * s), (float)(az * s), (float)Math.Cos(half));
 		}
 
-		/// <summary>
-		/// A quaternion of zero length counts as no rotation.
-		/// </summary>
-		internal static Quaternion Valid(Quaternion q) { return q.x == 0 && q.y == 0 && q.z == 0 && q.w == 0 ? identity : q; }
 
 		public static Quaternion Inverse(Quaternion q) { return new Quaternion(-q.x, -q.y, -q.z, q.w); }
 
