@@ -24,7 +24,7 @@ public class AudioManager : MonoBehaviour {
 	{
 		// The first character of the name minus 'A' gives the clip slot, so "A..." is 0 and "Z..."
 		// is 25. Other names index outside the array.
-		int index = child.name [0] - 65;
+		int index = child.name [0] - 'A';
 
 		// If the same clip is already loaded, resume it only when stopped and never restart it
 		// mid-play.
@@ -58,7 +58,7 @@ public class AudioManager : MonoBehaviour {
 		// each other off.
 		if (audiosrc2.isPlaying)
 			return;
-			int index = child.name[0] - 65;
+			int index = child.name[0] - 'A';
 			audiosrc2.clip = AudioClipsTargets[index];
 			audiosrc2.Play();
 		}
@@ -67,7 +67,7 @@ public class AudioManager : MonoBehaviour {
 		{
 		if (audiosrc2.isPlaying)
 			return;
-		int index = child.name [0] - 65;
+		int index = child.name [0] - 'A';
 		audiosrc2.clip = AudioClipsAlphabets[index];
 		audiosrc2.Play();
 	}
