@@ -40,7 +40,7 @@ public class BackButton : MonoBehaviour {
 
 		// Wait briefly so the released button is seen before the AR screen closes.
 		yield return new WaitForSeconds (0.2f);
-		UImanager.Instt.ArDeActive ();
+		UImanager.Instance.ArDeActive ();
 
 	}
 }

@@ -14,8 +14,8 @@ public class ButtonManager : MonoBehaviour {
 	/// </summary>
 	void MainScreenBtn()
 	{
-		UImanager.Instt.Flag1 = false;
-		UImanager.Instt.ArActive ();
+		UImanager.Instance.Flag1 = false;
+		UImanager.Instance.ArActive ();
 
 	}
 
@@ -23,22 +23,22 @@ public class ButtonManager : MonoBehaviour {
 	{
 		// Letters are hidden before the AR screen is switched off.
 		GameManager.Instance.Letters.SetActive (false);
-		UImanager.Instt.Flag1 = true;
-		UImanager.Instt.ArDeActive();
+		UImanager.Instance.Flag1 = true;
+		UImanager.Instance.ArDeActive();
 	}
 
 	void ParentBtn()
 	{
-		UImanager.Instt.Flag1 = false;
-		UImanager.Instt.infoscreenflag = true;
-		UImanager.Instt.InfoActive ();
+		UImanager.Instance.Flag1 = false;
+		UImanager.Instance.infoscreenflag = true;
+		UImanager.Instance.InfoActive ();
 	}
 
 	void Back_InfoBtn()
 	{
-		UImanager.Instt.Flag1 = true;
-		UImanager.Instt.infoscreenflag = false;
-		UImanager.Instt.InfoDeActive();
+		UImanager.Instance.Flag1 = true;
+		UImanager.Instance.infoscreenflag = false;
+		UImanager.Instance.InfoDeActive();
 		                          
 	}
 

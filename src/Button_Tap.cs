@@ -30,7 +30,7 @@ public class Button_Tap : MonoBehaviour {
 		IEnumerator LoadLevel() {
 
 				yield return new WaitForSeconds (0.15f);
-				UImanager.Instt.ArActive();
+				UImanager.Instance.ArActive();
 
 		}
 

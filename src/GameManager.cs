@@ -80,7 +80,7 @@ public class GameManager : MonoBehaviour {
 	public void LoadResources()
 	{
 		// Needs AudioManager, Light and NOO prefabs under Resources, and NOOmanager.instance and
-		// UImanager.Instt must already exist.
+		// UImanager.Instance must already exist.
 		this.AudioManager = (GameObject)UnityEngine.Object.Instantiate(Resources.Load("AudioManager"));
 		
 		Light = (GameObject)UnityEngine.Object.Instantiate(Resources.Load("Light"));
@@ -88,7 +88,7 @@ public class GameManager : MonoBehaviour {
 		GameObject go = (GameObject)Resources.Load ("NOO");
 		
 		NOOmanager.instance.noo=(GameObject)Instantiate(go);
-		NOOmanager.instance.noo.transform.parent=UImanager.Instt.gameObject.transform;
+		NOOmanager.instance.noo.transform.parent=UImanager.Instance.gameObject.transform;
 		// Copies this object's local position into the UI-parented space.
 		NOOmanager.instance.noo.transform.localPosition=gameObject.transform.localPosition;
 	}

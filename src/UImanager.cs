@@ -20,7 +20,7 @@ public class UImanager : MonoBehaviour {
 	/// IsPortrait keeps its old value for FaceUp, FaceDown and Unknown.
 	/// </summary>
 	public bool Flag1, flag2,IsOnMainScreen ,infoscreenflag,IsPortrait;
-	public static UImanager Instt;
+	public static UImanager Instance;
 
 	public GameObject MainInfoScreenPortrait;
 
@@ -30,7 +30,7 @@ public class UImanager : MonoBehaviour {
 	bool IsFirstTime=true;
 	void Awake()
 	{
-		Instt =this;
+		Instance =this;
 	}
 
 	// Use this for initialization
