@@ -44,7 +44,7 @@ public class NOOmanager : MonoBehaviour {
         // Shown at 10 s and hidden at 17 s, then every 13 s: 23 to 30, 36 to 43, and so on.
         InvokeRepeating("ShowNoo", 10.0f, 13.0f);
 
-        InvokeRepeating("DisbaleNoo", 17f, 13.0f);
+        InvokeRepeating("DisableNoo", 17f, 13.0f);
         
     }
 
@@ -61,7 +61,7 @@ public class NOOmanager : MonoBehaviour {
         }
     }
 
-    void DisbaleNoo()
+    void DisableNoo()
     {
         noo.SetActive(false);
         this.IsNooActive = false;

@@ -172,7 +172,7 @@ public class UImanager : MonoBehaviour {
 		// Keeps the wall up two more seconds before revealing the camera.
 		yield return new WaitForSeconds(2);
 		
-		WallManager.Instance.HIdeWall();
+		WallManager.Instance.HideWall();
 		
 	}
 

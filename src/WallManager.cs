@@ -53,7 +53,7 @@ public class WallManager : MonoBehaviour {
 		
 	}
 	
-	public void HIdeWall()
+	public void HideWall()
 	{
 		Active=false;
 		Wall.SetActive(false);
