@@ -10,7 +10,7 @@ public class FirstScene : MonoBehaviour {
 	}
 	// Use this for initialization
 	void Start () {
-		StartCoroutine (Startt ());
+		StartCoroutine (LoadMainScene ());
 	}
 
 	
@@ -24,7 +24,7 @@ public class FirstScene : MonoBehaviour {
 		bar.Value = async.progress;
 		
 	}
-	IEnumerator Startt() {
+	IEnumerator LoadMainScene() {
 		
 		async = Application.LoadLevelAsync("MainScene");
 		yield return async;

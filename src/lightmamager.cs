@@ -29,7 +29,7 @@ public class lightmamager : MonoBehaviour {
 	/// <summary>
 	/// Sets only SingleLight, independent of the children.
 	/// </summary>
-	public void Sinlight(float intense)
+	public void SetSingleLight(float intense)
 	{
 		SingleLight.intensity=intense;
 	}

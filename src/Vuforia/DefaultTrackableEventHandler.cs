@@ -257,28 +257,28 @@ namespace Vuforia
                     IntensityValue = 0.1f;
                     Single_Light = 0.27f;
                     lightmamager.Instance.SetLight(IntensityValue);
-                    lightmamager.Instance.Sinlight(Single_Light);
+                    lightmamager.Instance.SetSingleLight(Single_Light);
                 }
                 if (Child.name == "V")
                 {
                     IntensityValue = 0.1f;
                     Single_Light = 0.27f;
                     lightmamager.Instance.SetLight(IntensityValue);
-                    lightmamager.Instance.Sinlight(Single_Light);
+                    lightmamager.Instance.SetSingleLight(Single_Light);
                 }
                 if (Child.name == "S")
                 {
                     IntensityValue = 0.1f;
                     Single_Light = 0.27f;
                     lightmamager.Instance.SetLight(IntensityValue);
-                    lightmamager.Instance.Sinlight(Single_Light);
+                    lightmamager.Instance.SetSingleLight(Single_Light);
                 }
                 if (Child.name == "P")
                 {
                     IntensityValue = 0.1f;
                     Single_Light = 0.27f;
                     lightmamager.Instance.SetLight(IntensityValue);
-                    lightmamager.Instance.Sinlight(Single_Light);
+                    lightmamager.Instance.SetSingleLight(Single_Light);
                 }
                 False();
                 OnTrackingLost();
@@ -310,7 +310,7 @@ namespace Vuforia
                 IntensityValue = 0.1f ;
                 Single_Light = 0.6f;
                 lightmamager.Instance.SetLight(IntensityValue);
-                lightmamager.Instance.Sinlight(Single_Light);
+                lightmamager.Instance.SetSingleLight(Single_Light);
             }
 
             if (Child.name == "V")
@@ -318,7 +318,7 @@ namespace Vuforia
                 IntensityValue = 0.1f;
                 Single_Light = 0.19f;
                 lightmamager.Instance.SetLight(IntensityValue);
-                lightmamager.Instance.Sinlight(Single_Light);
+                lightmamager.Instance.SetSingleLight(Single_Light);
             }
 
             if (Child.name == "S")
@@ -326,14 +326,14 @@ namespace Vuforia
                 IntensityValue = 0.08f;
                 Single_Light = 0.23f;
                 lightmamager.Instance.SetLight(IntensityValue);
-                lightmamager.Instance.Sinlight(Single_Light);
+                lightmamager.Instance.SetSingleLight(Single_Light);
             }
             if (Child.name == "P")
             {
                 IntensityValue = 0.09f;
                 Single_Light = 0.27f;
                 lightmamager.Instance.SetLight(IntensityValue);
-                lightmamager.Instance.Sinlight(Single_Light);
+                lightmamager.Instance.SetSingleLight(Single_Light);
             }
 
             OnTrackingFound();
