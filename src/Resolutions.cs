@@ -9,7 +9,7 @@ public class Resolutions : MonoBehaviour {
 	void Awake () {
 		// World units per screen width for a 9-unit-tall view, e.g. 1920x1080 gives 16; only set
 		// once here.
-		PerPixel=(float)Screen.width/((float)Screen.height/LandscapeCameraHeight);
+		PerPixel=Screen.width/(Screen.height/LandscapeCameraHeight);
 	}
 	
 	void Start () {
@@ -45,6 +45,6 @@ public class Resolutions : MonoBehaviour {
 	/// </summary>
 	public static float GetWidth()
 	{
-		return (float)Screen.width/((float)Screen.height/cameraHeight);
+		return Screen.width/(Screen.height/cameraHeight);
 	}
 }
