@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections;
-using System.Collections.Generic;
 
 public class GameManager : MonoBehaviour {
 
@@ -24,8 +23,6 @@ public class GameManager : MonoBehaviour {
 	Sprite SpPortraitAboutUs;
 
 	public bool IsUIOn=false;
-
-	static Dictionary<string,int> bi;
 
 	// Use this for initialization
 	void Start () {
