@@ -1,4 +1,4 @@
-// One short test a job of ../shared/jobs.md, through the example's scenes.
+// One short test for each thing the app does, through the example's scenes.
 using System;
 using System.Collections.Generic;
 using System.IO;

@@ -1,4 +1,4 @@
-// The rules and branches that the jobs rest on, related cases grouped.
+// The rules and branches that the app rests on, related cases grouped.
 using UnityEngine;
 using Xunit;
 
